@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class LookAtCameraBehaviour : MonoBehaviour 
+{
+	// Use this for initialization
+	void Start () 
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		// Skips frames where no camera is currently set.
+		if(Camera.current == null)
+		{
+			return;
+		}
+		// Uses its own height, so it turns only about the vertical axis.
+		transform.LookAt(new Vector3(Camera.current.transform.position.x, transform.position.y, Camera.current.transform.position.z));
+	}
+}
