@@ -28,6 +28,10 @@ public class fadeOutText : MonoBehaviour
 	{
 		// Written back every frame, so alpha changes from FadeOut appear. From alpha 1, 100 calls
 		// reach 0.
+		if(fadeOut)
+		{
+			FadeOut();
+		}
 		renderer.material.color = color;
 
 	}
