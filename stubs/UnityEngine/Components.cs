@@ -142,9 +142,10 @@ namespace UnityEngine
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
 		{
 			hitInfo = new RaycastHit();
+			direction = direction.normalized;
 			foreach(Collider collider in Engine.All<Collider>())
 			{
-				float distance = collider.Enter(origin, direction.normalized);
+				float distance = collider.Enter(origin, direction);
 				if(distance > 0 && distance <= maxDistance)
 				{
 					maxDistance = distance;
