@@ -89,8 +89,8 @@ namespace UnityEngine
 
 		internal static void Touch(Collider a, Collider b, string message)
 		{
-			a.gameObject.components.OfType<MonoBehaviour>().ToList().ForEach(s => s.Call(message, new Collision { collider = b }));
-			b.gameObject.components.OfType<MonoBehaviour>().ToList().ForEach(s => s.Call(message, new Collision { collider = a }));
+			a.gameObject.Send(message, new Collision { collider = b });
+			b.gameObject.Send(message, new Collision { collider = a });
 		}
 
 		internal static void Contacts()

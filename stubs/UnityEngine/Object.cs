@@ -57,14 +57,20 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 
-		public void SendMessage(string methodName)
+		// Calls the method on each script of the object; false when none has it.
+		internal bool Send(string methodName, params object[] args)
 		{
 			bool received = false;
 			foreach(MonoBehaviour script in components.OfType<MonoBehaviour>().ToList())
 			{
-				received |= script.Call(methodName);
+				received |= script.Call(methodName, args);
 			}
-			if(!received)
+			return received;
+		}
+
+		public void SendMessage(string methodName)
+		{
+			if(!Send(methodName))
 			{
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 			}
