@@ -20,7 +20,9 @@ public class BehaviourTests : SceneTest
 		LookAtCameraBehaviour sign = Make("Sign", Vector3.zero).AddComponent<LookAtCameraBehaviour>();
 		Engine.Run(.1f);
 		AssertFacing(sign.transform, Vector3.forward);
-		Make("Camera", new Vector3(5, 10, 0)).AddComponent<Camera>();
+		GameObject camera = Make("Camera", new Vector3(5, 10, 0));
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
 		Engine.Run(.1f);
 		AssertFacing(sign.transform, new Vector3(1, 0, 0));
 	}

@@ -11,12 +11,12 @@ public class LookAtCameraBehaviour : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		// Skips frames where no camera is currently set.
-		if(Camera.current == null)
+		// Skips frames where no main camera is set.
+		if(Camera.main == null)
 		{
 			return;
 		}
 		// Uses its own height, so it turns only about the vertical axis.
-		transform.LookAt(new Vector3(Camera.current.transform.position.x, transform.position.y, Camera.current.transform.position.z));
+		transform.LookAt(new Vector3(Camera.main.transform.position.x, transform.position.y, Camera.main.transform.position.z));
 	}
 }
