@@ -13,7 +13,7 @@ public class ZombieAI : MonoBehaviour
 	private Animator animator;
 	private bool isZombieVisible;
 	private bool shouldtaketurn;
-	private bool isLionDetected;
+	private bool isPlayerDetected;
 	private bool isMakingWay = false;
 	private bool reducehealthnow;
 	private bool zombieattacknow = true;
@@ -23,14 +23,14 @@ public class ZombieAI : MonoBehaviour
 	private bool isZombieDead;
 	private bool stun;
 	private GameObject troubled_object;
-	private bool isAttackingOnLion;
+	private bool isAttackingOnPlayer;
 	private bool civilin_updated;
 	private float CentreDistance;
 	private bool isAttackingOnCivilian;
 	private bool isCollidedWithCivilianCar;
-	private bool isLionInRange;
+	private bool isPlayerInRange;
 	private float distanceFromPlayer;
-	private bool isLionInAttackingRange;
+	private bool isPlayerInAttackingRange;
 	private bool slowdowntime;
 	private bool bossSound;
 	private bool firstZombieDie;
@@ -41,7 +41,7 @@ public class ZombieAI : MonoBehaviour
 		firstZombieDie = false;
 		bossSound = false;
 		isAttackingOnCivilian = false;
-		isAttackingOnLion = false;
+		isAttackingOnPlayer = false;
 		if(player == null)
 		{
 			player = GameObject.FindGameObjectWithTag("Player").gameObject;
@@ -52,7 +52,7 @@ public class ZombieAI : MonoBehaviour
 		{
 			InvokeRepeating("takeTurns", 6, 8);
 		}
-		isLionDetected = false;
+		isPlayerDetected = false;
 		isMakingWay = false;
 		shouldtaketurn = true;
 		reducehealthnow = true;
@@ -140,7 +140,7 @@ public class ZombieAI : MonoBehaviour
 				}
 			}
 			isAttackingOnCivilian = false;
-			isLionInRange = true;
+			isPlayerInRange = true;
 			// Forces a fresh prey search once the player moves out of range.
 			civilin_updated = false;
 			//if player is close enough
@@ -171,7 +171,7 @@ public class ZombieAI : MonoBehaviour
 						zombieattacknow = false;
 						// Civilian levels allow one attack every 3 s.
 						Invoke("setZombieAttack", 3);
-						isAttackingOnLion = true;
+						isAttackingOnPlayer = true;
 					}
 					else
 					{
@@ -188,13 +188,13 @@ public class ZombieAI : MonoBehaviour
 			}
 			else
 			{
-				isAttackingOnLion = false;
+				isAttackingOnPlayer = false;
 			}
 		}
 		else
 		{
-			isLionInRange = false;
-			isAttackingOnLion = false;
+			isPlayerInRange = false;
+			isAttackingOnPlayer = false;
 			if(!civilin_updated)
 			{
 				troubled_object = findNearestPrey();
@@ -311,7 +311,7 @@ public class ZombieAI : MonoBehaviour
 			}
 			if(calculateDistanceFromPlayer() < distanceFromPlayer)		
 			{
-				isLionInAttackingRange = true;
+				isPlayerInAttackingRange = true;
 				if(!stun && !animator.GetBool("IsAttack"))
 				{
 					if(zombieattacknow)
@@ -327,7 +327,7 @@ public class ZombieAI : MonoBehaviour
 						{
 							Invoke("setZombieAttack", 1);
 						}
-						isAttackingOnLion = true;
+						isAttackingOnPlayer = true;
 					}
 					else
 					{
@@ -342,12 +342,12 @@ public class ZombieAI : MonoBehaviour
 			}
 			else
 			{
-				isAttackingOnLion = false;
+				isAttackingOnPlayer = false;
 			}
 		}
 		else
 		{
-			isAttackingOnLion = false;
+			isAttackingOnPlayer = false;
 			if(!zombieattacknow)
 			{
 				zombieIdleState();
@@ -529,9 +529,9 @@ public class ZombieAI : MonoBehaviour
 			if(Constants.isDebug)
 			{
 				Debug.LogError("Object name : " + hit.transform.gameObject.name);
-				Debug.LogError("Lion Range : " + isLionInRange);
+				Debug.LogError("Player Range : " + isPlayerInRange);
 			}
-			if(isLionInRange && hit.transform.gameObject.tag != "Player" && (hit.transform.gameObject.name != "Base Plane"))
+			if(isPlayerInRange && hit.transform.gameObject.tag != "Player" && (hit.transform.gameObject.name != "Base Plane"))
 			{
 				if(Constants.isDebug)
 				{
@@ -681,7 +681,7 @@ public class ZombieAI : MonoBehaviour
 	/// </summary>
 	void AttackOnPlayer()
 	{
-		if(isAttackingOnLion)
+		if(isAttackingOnPlayer)
 		{
 			GameObject.FindGameObjectWithTag("Player").SendMessage("setHealth");
 		}
@@ -741,7 +741,7 @@ public class ZombieAI : MonoBehaviour
 		if(this.gameObject.name == "AxeManZombie" || this.gameObject.name == "YoungFemaleZombie")
 		{
 			zombieRunState();
-			if(!isAttackingOnLion)
+			if(!isAttackingOnPlayer)
 			{
 				// Only these two zombie types run and are pushed forward. Inside FixedUpdate this
 				// gives a force of 60 per step at a 0.02 s step.
@@ -759,7 +759,7 @@ public class ZombieAI : MonoBehaviour
 	/// </summary>
 	void controlRigidbody()
 	{
-		if(isAttackingOnLion || isAttackingOnCivilian)
+		if(isAttackingOnPlayer || isAttackingOnCivilian)
 		{
 			rigidbody.isKinematic = true;
 		}
