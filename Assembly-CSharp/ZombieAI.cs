@@ -29,7 +29,7 @@ public class ZombieAI : MonoBehaviour
 	private bool isAttackingOnCivilian;
 	private bool isCollidedWithCivilianCar;
 	private bool isPlayerInRange;
-	private float distanceFromPlayer;
+	private float attackDistance;
 	private bool isPlayerInAttackingRange;
 	private bool slowdowntime;
 	private bool bossSound;
@@ -303,13 +303,13 @@ public class ZombieAI : MonoBehaviour
 					Debug.LogError("Distance!!!");
 				}
 				// Bosses strike from 3.8 units, other zombies from 1.7.
-				distanceFromPlayer = 3.8f;
+				attackDistance = 3.8f;
 			}
 			else
 			{
-				distanceFromPlayer = 1.7f;
+				attackDistance = 1.7f;
 			}
-			if(calculateDistanceFromPlayer() < distanceFromPlayer)		
+			if(calculateDistanceFromPlayer() < attackDistance)		
 			{
 				isPlayerInAttackingRange = true;
 				if(!stun && !animator.GetBool("IsAttack"))
@@ -376,8 +376,8 @@ public class ZombieAI : MonoBehaviour
 	void reduceHealth()
 	{
 		Vector3 toOther = player.transform.position - transform.position;
-		float dotProd = Vector3.Angle(player.transform.forward, toOther);
-		if(Mathf.Abs(dotProd) > 120 && Mathf.Abs(dotProd) < 250 && reducehealthnow)
+		float angle = Vector3.Angle(player.transform.forward, toOther);
+		if(Mathf.Abs(angle) > 120 && Mathf.Abs(angle) < 250 && reducehealthnow)
 		{
 			if(slowdowntime)
 			{
@@ -386,7 +386,7 @@ public class ZombieAI : MonoBehaviour
 			if(Constants.isDebug)
 			{	
 				Debug.LogError("Reducing Health!!!");
-				Debug.LogError("Angle : " + Mathf.Abs(dotProd));
+				Debug.LogError("Angle : " + Mathf.Abs(angle));
 			}
 			GetComponent<ZombieEffects>().showBloodSplat();
 			reducehealthnow = false;
@@ -402,14 +402,14 @@ public class ZombieAI : MonoBehaviour
 			}
 			Invoke("setreducehealthnow", 1.5f);
 			//if dead
-			float currentalpha = 0.0f;
+			float nextBarScale = 0.0f;
 			// If the next hit would empty the bar, slowdowntime is set so that hit drops
 			// Time.timeScale to 0.5. For normal zombies this happens only when one remains in the
 			// level count.
 			if(gameObject.tag == "Boss" && healthbar != null)
 			{
-				currentalpha = healthbar.transform.localScale.x - (scale/(UserPrefs.currentLevel/2));
-				if(currentalpha <= 0)
+				nextBarScale = healthbar.transform.localScale.x - (scale/(UserPrefs.currentLevel/2));
+				if(nextBarScale <= 0)
 				{
 					Invoke("setSlowDownTime",1);
 					slowdowntime = true;
@@ -419,8 +419,8 @@ public class ZombieAI : MonoBehaviour
 			{
 				if(Constants.totalFoodPerLevel[UserPrefs.currentEpisode-1, UserPrefs.currentLevel-1] == 1)
 				{
-					currentalpha = healthbar.transform.localScale.x - scale;
-					if(currentalpha <= 0)
+					nextBarScale = healthbar.transform.localScale.x - scale;
+					if(nextBarScale <= 0)
 					{
 						Invoke("setSlowDownTime",1);
 						slowdowntime = true;
