@@ -485,16 +485,12 @@ public class ZombieAI : MonoBehaviour
 
 	float calculateDistanceFromPlayer()
 	{
-		float distance;
-		distance = Vector3.Distance(player.gameObject.transform.position, gameObject.transform.position);
-		return distance;
+		return Vector3.Distance(player.gameObject.transform.position, gameObject.transform.position);
 	}
 
 	float calculateDistanceFromCivilian(GameObject obj)
 	{
-		float distance;
-		distance = Vector3.Distance(obj.gameObject.transform.position, gameObject.transform.position);
-		return distance;
+		return Vector3.Distance(obj.gameObject.transform.position, gameObject.transform.position);
 	}
 
 
@@ -775,8 +771,7 @@ public class ZombieAI : MonoBehaviour
 	/// </summary>
 	bool checkRendering()
 	{
-		Vector3 screenPoint;
-		screenPoint = Camera.main.WorldToViewportPoint (transform.position);
+		Vector3 screenPoint = Camera.main.WorldToViewportPoint (transform.position);
 	 	if(screenPoint.x >= 0.0f && screenPoint.x <= 1.0f && screenPoint.y >= 0.0f && screenPoint.y <= 1.0f)
 		{
 			if(Camera.main.transform.position.z < transform.position.z)
