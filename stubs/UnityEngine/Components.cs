@@ -159,8 +159,6 @@ namespace UnityEngine
 	public class Camera : Component
 	{
 		public static Camera main => Engine.All<Camera>().FirstOrDefault(c => c.tag == "MainCamera");
-		// The camera now rendering; none while scripts update, and the stand-in renders nothing.
-		public static Camera current => null;
 
 		// A 60 degree perspective: x and y 0 to 1 across the view, z the distance ahead.
 		public Vector3 WorldToViewportPoint(Vector3 position)
